@@ -32,7 +32,7 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
                     step = newShakeStep;
                     break;
 
-                case StepType.Kinetic:
+                case StepType.KineticLoop:
                     var newKineticLoopStep = new KineticLoopStep
                     {
                         Id = Guid.NewGuid(),
@@ -49,7 +49,7 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
                     step = newKineticLoopStep;
                     break;
 
-                case StepType.PhotometricMultipleWavelengths:
+                case StepType.PhotometricMultiWavelengthMeasurement:
                     // Each new step starts with one kinetic read in continuous mode. The
                     // Wavelengths collection must already exist, because it is added to right
                     // after.
@@ -59,7 +59,7 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
                     (step as PhotometricMultiWavelengthMeasurementStep).Wavelengths.Add(Wavelength);
                     break;
 
-                case StepType.PhotometricSpectralScan:
+                case StepType.PhotometricSpectrumMeasurement:
                     step = new PhotometricSpectrumMeasurementStep
                     {
                         Id = Guid.NewGuid(),

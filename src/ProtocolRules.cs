@@ -316,9 +316,9 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
                         TimeSpan minimumTimePerSpeed;
 
                         // Returns false for a speed with no known minimum time, which is reported
-                        // as an unknown speed. The (int) cast assumes Speed holds a value, and
-                        // this branch guarantees it.
-                        if (ShakeSpeedCalculator.GetMinimumTime((int)step.Speed, out minimumTimePerSpeed))
+                        // as an unknown speed. Speed.Value is safe, because this branch guarantees
+                        // that Speed holds a value.
+                        if (ShakeSpeedCalculator.GetMinimumTime(step.Speed.Value, out minimumTimePerSpeed))
                         {
                             if (step.ShakeDuration < minimumTimePerSpeed)
                             {

@@ -1,0 +1,10 @@
+namespace Brimerel.MIP.Platform.Domain
+{
+    /// <summary>
+    /// The detection technology a measurement step uses.
+    /// </summary>
+    public enum MeasurementTechnologyType
+    {
+        Photometric
+    }
+}

@@ -1,0 +1,10 @@
+namespace Brimerel.MIP.Platform.Domain
+{
+    /// <summary>
+    /// How the instrument trades measurement precision for speed.
+    /// </summary>
+    public enum PrecisionMeasurementModeType
+    {
+        BestMeasurementPrecision
+    }
+}
