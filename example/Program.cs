@@ -61,7 +61,7 @@ namespace Brimerel.MIP.Example
             Console.WriteLine($"Pre-execution check: {(ready ? "passed" : "failed")}");
             information.ForEach(i => Console.WriteLine($"  {i.Type}: {i.Message}"));
 
-            Console.WriteLine($"Error 1008: {rules.InstrumentCapability.GetErrorMessage(1008, true, false)}");
+            Console.WriteLine(rules.InstrumentCapability.GetErrorMessage(1008, true, false));
         }
     }
 }

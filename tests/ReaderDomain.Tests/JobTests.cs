@@ -165,7 +165,7 @@ namespace ReaderDomain.Tests
             Assert.Equal((200, 100, 450), (defaultValue, min, max));
             Assert.True(capability.GetShakeTimingMaximumValues(out var durationMax, out var onTimeMax, out var offTimeMax));
             Assert.Equal((TimeSpan.FromHours(5), TimeSpan.FromHours(5), new TimeSpan(23, 59, 59)), (durationMax, onTimeMax, offTimeMax));
-            Assert.Equal("Error 1008 on Reader 7 (SN-7): <<ERROR MESSAGE>>\nCuvette holder does not contain any cuvette.", capability.GetErrorMessage(1008, true, false));
+            Assert.Equal("Error 1008 on Reader 7 (SN-7)\nCuvette holder does not contain any cuvette.", capability.GetErrorMessage(1008, true, false));
         }
 
         [Fact]

@@ -7,6 +7,8 @@ namespace Brimerel.MIP.Platform.Domain
     /// </summary>
     public class ErrorProviderBase
     {
+        private const string HeadingToken = "<<ERROR MESSAGE>>";
+
         private readonly ResourceManager resourceManager;
 
         /// <summary>
@@ -19,8 +21,9 @@ namespace Brimerel.MIP.Platform.Domain
 
         /// <summary>
         /// The text stored for the error code; with prefix, preceded by the kind of message, the
-        /// code, and the instrument's name and serial number. Additional text, when not empty,
-        /// follows.
+        /// code, and the instrument's name and serial number, which take the place of the text's
+        /// heading token where it has one. Without prefix, the token and its line break go.
+        /// Additional text, when not empty, follows.
         /// </summary>
         public string GetErrorMessage(int errorCode, bool isError, bool isWarning, string instrumentName, string serialNumber, bool prefix, string additionalText)
         {
@@ -30,7 +33,12 @@ namespace Brimerel.MIP.Platform.Domain
             if (prefix)
             {
                 var kind = isError ? "Error" : isWarning ? "Warning" : "Message";
-                message = $"{kind} {errorCode} on {instrumentName} ({serialNumber}): {message}";
+                var heading = $"{kind} {errorCode} on {instrumentName} ({serialNumber})";
+                message = message.Contains(HeadingToken) ? message.Replace(HeadingToken, heading) : $"{heading}: {message}";
+            }
+            else
+            {
+                message = message.Replace(HeadingToken + "\n", string.Empty);
             }
 
             if (!string.IsNullOrEmpty(additionalText))
