@@ -94,7 +94,7 @@ namespace ReaderDomain.Tests
         }
 
         [Theory]
-        [InlineData(1008, false, true, true, "Warning 1008 on Reader (SN-1)\nCuvette holder does not contain any cuvette.")]
+        [InlineData(1015, false, true, true, "Warning 1015 on Reader (SN-1)\nDefault calibration data is loaded. Please perform calibration.")]
         [InlineData(1009, true, false, false, "Cuvette holder not detected.")]
         [InlineData(4242, true, false, true, "Error 4242 on Reader (SN-1): Unknown error code 4242.")]
         public void InstrumentCapability_ErrorMessageText(int code, bool isError, bool isWarning, bool prefix, string expected)

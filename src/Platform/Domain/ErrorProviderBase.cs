@@ -1,3 +1,4 @@
+using System;
 using System.Resources;
 
 namespace Brimerel.MIP.Platform.Domain
@@ -7,7 +8,7 @@ namespace Brimerel.MIP.Platform.Domain
     /// </summary>
     public class ErrorProviderBase
     {
-        private const string HeadingToken = "<<ERROR MESSAGE>>";
+        private static readonly string[] HeadingTokens = { "<<ERROR MESSAGE>>", "<<WARNING MESSAGE>>" };
 
         private readonly ResourceManager resourceManager;
 
@@ -29,16 +30,17 @@ namespace Brimerel.MIP.Platform.Domain
         {
             var message = resourceManager.GetString("REP_ErrorLogDescriptionCode_" + errorCode)
                 ?? $"Unknown error code {errorCode}.";
+            var token = Array.Find(HeadingTokens, message.Contains);
 
             if (prefix)
             {
                 var kind = isError ? "Error" : isWarning ? "Warning" : "Message";
                 var heading = $"{kind} {errorCode} on {instrumentName} ({serialNumber})";
-                message = message.Contains(HeadingToken) ? message.Replace(HeadingToken, heading) : $"{heading}: {message}";
+                message = token != null ? message.Replace(token, heading) : $"{heading}: {message}";
             }
-            else
+            else if (token != null)
             {
-                message = message.Replace(HeadingToken + "\n", string.Empty);
+                message = message.Replace(token + "\n", string.Empty);
             }
 
             if (!string.IsNullOrEmpty(additionalText))
