@@ -27,12 +27,15 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
         /// <inheritdoc />
         public override bool PreExecutionValidate(IInstrument actualInstrument, bool checkPlateBeforeExecution, List<PreExecutionInformation> errors)
         {
+            // With no instrument connected the session's instrument is checked; the base check
+            // then reports that none is connected.
+            var instrument = actualInstrument ?? CurrentSession.Instrument;
             {
-                // Every measurement step must be supported by the instrument's methods and
+                // Every measurement step must be supported by the connected instrument's methods and
                 // technologies. The first unsupported step stops the check, so only one error is
                 // reported.
-                var methods = CurrentSession.Instrument.GetMeasurementMethods();
-				var technologies = CurrentSession.Instrument.GetMeasurementTechnologyTypes();
+                var methods = instrument.GetMeasurementMethods();
+				var technologies = instrument.GetMeasurementTechnologyTypes();
 
                 foreach (var measurementStep in CurrentSession.Protocol.ProtocolSteps.Where(s => s.IsMeasurementStep()))
                 {
@@ -51,7 +54,7 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
 
             // Checks run in order and stop at the first failure, so the list holds at most one
             // entry from this method.
-            if (IsCuvetteTemplate && !CurrentSession.Instrument.IsCuvetteInstalled())
+            if (IsCuvetteTemplate && !instrument.IsCuvetteInstalled())
             {
                 PreExecutionInformation information = new PreExecutionInformation(PreExecutionInformationType.Error)
                 {

@@ -147,8 +147,8 @@ namespace ReaderDomain.Tests
             Assert.True(new PreExecutionChecker().Check(new StandInExecutionEngine(session.Instrument), session, false, information));
             Assert.Empty(information);
 
-            session.Instrument.MeasurementMethods.Clear();
-            Assert.False(new PreExecutionChecker().Check(new StandInExecutionEngine(session.Instrument), session, false, information));
+            var connected = new Instrument { SerialNumber = session.Instrument.SerialNumber };
+            Assert.False(new PreExecutionChecker().Check(new StandInExecutionEngine(connected), session, false, information));
             var entry = Assert.Single(information);
             Assert.Equal((PreExecutionInformationType.Error, "A measurement method and technology are required. Please switch one of them on."), (entry.Type, entry.Message));
         }

@@ -61,15 +61,19 @@ namespace ReaderDomain.Tests
         [InlineData(true, true, false, false, true, "SN-1", null)]
         public void PreExecutionChecker_StopsAtTheFirstFailure(bool cuvetteTemplate, bool cuvetteHolder, bool pathLengthCorrection, bool blank, bool spectrumMethod, string connectedSerial, string expected)
         {
+            // The session's instrument has no cuvette holder and offers the spectrum method; the
+            // connected instrument's own state decides.
             var session = Host.CreateSession(cuvetteTemplate, blank);
-            session.Instrument.CuvetteInstalled = cuvetteHolder;
+            var connected = Host.CreateSession().Instrument;
+            connected.SerialNumber = connectedSerial;
+            connected.CuvetteInstalled = cuvetteHolder;
             if (!spectrumMethod)
             {
-                session.Instrument.MeasurementMethods.Remove(MeasurementMethod.Spectrum);
+                connected.MeasurementMethods.Remove(MeasurementMethod.Spectrum);
             }
 
             Host.AddStep<PhotometricSpectrumMeasurementStep>(session, StepType.PhotometricSpectrumMeasurement).PathLenghtCorrection = pathLengthCorrection;
-            var engine = new StandInExecutionEngine(connectedSerial == null ? null : new Instrument { SerialNumber = connectedSerial });
+            var engine = new StandInExecutionEngine(connectedSerial == null ? null : connected);
             var information = new List<PreExecutionInformation>();
 
             var passed = new PreExecutionChecker().Check(engine, session, false, information);

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Brimerel.MIP.Platform.Domain
 {
     /// <summary>
@@ -9,5 +11,20 @@ namespace Brimerel.MIP.Platform.Domain
         /// The instrument's serial number.
         /// </summary>
         string SerialNumber { get; }
+
+        /// <summary>
+        /// The measurement methods the instrument offers.
+        /// </summary>
+        List<MeasurementMethod> GetMeasurementMethods();
+
+        /// <summary>
+        /// The measurement technologies the instrument offers.
+        /// </summary>
+        List<MeasurementTechnologyType> GetMeasurementTechnologyTypes();
+
+        /// <summary>
+        /// True when the instrument has a cuvette holder.
+        /// </summary>
+        bool IsCuvetteInstalled();
     }
 }
