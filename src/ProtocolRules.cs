@@ -20,8 +20,8 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
         public override void GetKineticLoopLimits(out int min, out int max)
         {
         	//Multiskan GO specific limits
-            min = 2;
-            max = 1000;
+            min = CommonConst.MINIMUM_KINETIC_LOOP_COUNT_UI;
+            max = CommonConst.MAXIMUM_KINETIC_LOOP_COUNT_UI;
         }
 
         /// <inheritdoc />
@@ -42,7 +42,7 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
                     var step = (MeasurementStep) measurementStep;
                     if (!step.Validate(methods, technologies))
                     {
-                        PreExecutionInformation information = new PreExecutionInformation((PreExecutionInformationType.Error))
+                        PreExecutionInformation information = new PreExecutionInformation(PreExecutionInformationType.Error)
                         {
                             Message = string.Format(MultiskanGO_Domain_Resources.RulesErrorMeasureMethodOrTechnologyMissing, step.Name)
                         };
@@ -469,9 +469,8 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
             // Check Minimum Loop Count
             if (step.LoopCount.HasValue)
             {
-                // Evaluates to 2, the same minimum that GetKineticLoopLimits reports. Keep the two
-                // in step if either changes.
-                int minLimit = Math.Max(1, 2);
+                // Evaluates to 2, the same minimum that GetKineticLoopLimits reports.
+                int minLimit = Math.Max(CommonConst.MINIMUM_KINETIC_LOOP_COUNT, CommonConst.MINIMUM_KINETIC_LOOP_COUNT_UI);
                 // A LoopCount of zero means an infinite loop, so it is exempt from the minimum. It
                 // still passes the maximum check below.
                 if (step.LoopCount.Value > 0) // zero is for infinite loop
@@ -494,7 +493,7 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
 
                 //
                 // check that kinetic loop count is not more than SDK maximum
-                int maxLimit = Math.Min((int)ushort.MaxValue, 1000);
+                int maxLimit = Math.Min(CommonConst.MAXIMUM_KINETIC_LOOP_COUNT, CommonConst.MAXIMUM_KINETIC_LOOP_COUNT_UI);
                 if (step.LoopCount.Value > maxLimit)
                 {
                     errors.Add(new ValidationError
@@ -731,10 +730,10 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
             {
                 // At most 5 wavelengths per multi-wavelength step. The message is formatted with
                 // the same number.
-                if (step.Wavelengths.Count > 5)
+                if (step.Wavelengths.Count > CommonConst.MAX_NUMBER_OF_WAVELENGTHS)
                 {
                     error = string.Format(MultiskanGO_Domain_Resources.RulesErrorTooManyWavelengths,
-                    5);
+                    CommonConst.MAX_NUMBER_OF_WAVELENGTHS);
                 }
             }
             
@@ -896,8 +895,8 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
         /// <param name="excitationWavelengthMax">maximum WL</param>
         private void GetPhotometricMultiWLWaveLengthLimits(out int excitationWavelengthMin, out int excitationWavelengthMax)
         {
-            excitationWavelengthMin = 200;
-            excitationWavelengthMax = 1000;
+            excitationWavelengthMin = CommonConst.PHOTOMETRIC_EXCITATION_MIN_NM;
+            excitationWavelengthMax = CommonConst.PHOTOMETRIC_EXCITATION_MAX_NM;
         }
 
         /// <summary>
@@ -909,10 +908,10 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
         /// <param name="stepWavelengthMax">maximum spectrum step</param>
         private void GetPhotometricSpectrumWaveLengthLimits(out int excitationWavelengthMin, out int excitationWavelengthMax, out int stepWavelengthMin, out int stepWavelengthMax)
         {
-            excitationWavelengthMin = 200;
-            excitationWavelengthMax = 1000;
-            stepWavelengthMin = 1;
-            stepWavelengthMax = 100;
+            excitationWavelengthMin = CommonConst.PHOTOMETRIC_EXCITATION_MIN_NM;
+            excitationWavelengthMax = CommonConst.PHOTOMETRIC_EXCITATION_MAX_NM;
+            stepWavelengthMin = CommonConst.PHOTOMETRIC_EXCITATION_STEP_MIN_NM;
+            stepWavelengthMax = CommonConst.PHOTOMETRIC_EXCITATION_STEP_MAX_NM;
         }
         #endregion
     }
