@@ -18,7 +18,7 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
             switch (protocolStepType)
             {
                 case StepType.Shake:
-                    var newShakeStep = new ShakeStep
+                    step = new ShakeStep
                     {
                         Id = Guid.NewGuid(),
                         Name = name,
@@ -29,11 +29,10 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
                         ShakeEnd = CommonConst.DEFAULT_SHAKE_END_TYPE,
                         ShakeType = CommonConst.DEFAULT_SHAKE_TYPE
                     };
-                    step = newShakeStep;
                     break;
 
                 case StepType.KineticLoop:
-                    var newKineticLoopStep = new KineticLoopStep
+                    step = new KineticLoopStep
                     {
                         Id = Guid.NewGuid(),
                         LoopCount = CommonConst.DEFAULT_KINETIC_LOOP_COUNT,
@@ -46,7 +45,6 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
                         ShakeOffTime = CommonConst.SHAKE_OFF_TIME_DEFAULT,
                         Name = name
                     };
-                    step = newKineticLoopStep;
                     break;
 
                 case StepType.PhotometricMultiWavelengthMeasurement:
@@ -55,8 +53,7 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
                     // after.
                     step = new PhotometricMultiWavelengthMeasurementStep { Id = Guid.NewGuid(), Name = name, KineticCount = 1, ContinuousMode = true };
                     // New multi-wavelength steps start with the single default 260 nm wavelength.
-                    var Wavelength = new PhotometricWavelength { Id = Guid.NewGuid(), Wavelength = CommonConst.PHOTOMETRIC_EXCITATION_DEFAULT_NM };
-                    (step as PhotometricMultiWavelengthMeasurementStep).Wavelengths.Add(Wavelength);
+                    (step as PhotometricMultiWavelengthMeasurementStep).Wavelengths.Add(new PhotometricWavelength { Id = Guid.NewGuid(), Wavelength = CommonConst.PHOTOMETRIC_EXCITATION_DEFAULT_NM });
                     break;
 
                 case StepType.PhotometricSpectrumMeasurement:
@@ -78,8 +75,7 @@ namespace Brimerel.MIP.Reader.MultiskanGO.Domain
 
             // Any measurement step, including those from the base creator, is set to single-point
             // measurement before it is returned.
-            var measurementStep = step as MeasurementStep;
-            measurementStep?.SetSinglePointMeasurement();
+            (step as MeasurementStep)?.SetSinglePointMeasurement();
             return step;
         }
     }
